@@ -1,0 +1,28 @@
+namespace Actions.ScriptableActions
+{
+    using UnityEngine;
+    using System;
+    using Actions;
+    using UnityEngine.UI;
+    using TMPro;
+    using Random = UnityEngine.Random;
+    
+    [CreateAssetMenu(fileName = "GameStonksAction", menuName = "ScriptableObjects/GameStonksAction", order = 1)]
+    public class GameStonksAction : Action
+    {
+        public override bool DoAction(Interactable source, Interactable target)
+        {
+            // The type check runs before anything else; returning false leaves source and target
+            // untouched so the caller can try another action.
+            if (source.gameObject.GetComponent<Interactable>().type != interactableType)
+            {
+                return false;
+            }
+
+            base.DoAction(source, target);
+            // The source item is used up only after the shared effect has run on it.
+            Destroy(source.gameObject);
+            return true;
+        }
+    }
+}
