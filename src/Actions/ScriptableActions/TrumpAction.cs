@@ -1,7 +1,6 @@
 namespace Actions.ScriptableActions
 {
     using UnityEngine;
-    using System;
     using Actions;
     using UnityEngine.UI;
     using TMPro;
