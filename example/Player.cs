@@ -67,8 +67,9 @@ namespace Example
 		private static bool Drag(string itemName, string targetName)
 		{
 			var item = Find(itemName);
-			var target = item == null || targetName == null ? null : Find(targetName);
-			if (item == null || (targetName != null && target == null)) return false;
+			if (item == null) return false;
+			var target = targetName == null ? null : Find(targetName);
+			if (targetName != null && target == null) return false;
 
 			var pointer = new PointerEventData { position = target == null ? emptySpace : target.transform.position };
 			Send<IPointerDownHandler>(item, handler => handler.OnPointerDown(pointer));
