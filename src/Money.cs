@@ -54,8 +54,8 @@ public class Money : MonoBehaviour
 		currentMoney += amount;
 		if (currentMoney < 0) currentMoney = 0;
 		// Keeps the old coins so only new ones animate in, e.g. 3 coins plus 2 keeps 3 and creates
-		// 2.
-		Draw(Mathf.Max((currentMoney-amount),0));
+		// 2; spending keeps as many coins as are left, e.g. 3 coins minus 2 keeps 1.
+		Draw(Mathf.Max((currentMoney-Mathf.Max(amount,0)),0));
 	}
 
 	public void RemoveSpecificMoney(Interactable bill)

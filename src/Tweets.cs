@@ -124,10 +124,11 @@ public class Tweets : MonoBehaviour
 		{
 			case TwitterPerson.Elon:
 				int randomElon = Random.Range(0, ElonMuskTweets.Count);
-				var resultElon = ElonMuskTweets[randomElon];
+				// With every Elon tweet used the popup shows his name over an empty tweet.
+				var resultElon = ElonMuskTweets.Count > 0 ? ElonMuskTweets[randomElon] : "";
 				image.sprite = ElonMuskSprite;
 				name.text = ElonMuskName;
-				if (Application.isPlaying)
+				if (Application.isPlaying && ElonMuskTweets.Count > 0)
 				{
 					// Picked tweets are removed only in play mode, so editor previews leave the
 					// serialized list intact and no tweet repeats in a game.

@@ -95,6 +95,8 @@ namespace Tests
 			Play("drag Pencil Elon");
 			AssertScreen(2, 25, 20, 2);
 			Assert.True(Shown("Pencil") && Shown("Elon"));
+			GameObject.Find("Leonardo").GetComponent<Droppable>().OnDrop(new PointerEventData());
+			AssertScreen(2, 25, 20, 2);
 		}
 
 		[Theory]
@@ -170,6 +172,8 @@ namespace Tests
 			Assert.True(game.wallet.GetComponent<AudioSource>().isPlaying);
 			Play("click Room1", "drag Money-0 Putin");
 			AssertScreen(3, 20, 28, 4);
+			game.AddMoney(-3);
+			AssertScreen(3, 20, 28, 1);
 		}
 
 		[Fact]
@@ -198,6 +202,9 @@ namespace Tests
 			AssertTweet("1", "Elon Musk", elon);
 			Play("click Twitter");
 			Assert.False(Shown("TweetPopup") || Shown("Badge"));
+			game.tweets.ElonMuskTweets.Clear();
+			Play("drag Tea Greta", "click Twitter");
+			AssertTweet("1", "Elon Musk", new List<string> { "" });
 		}
 
 		[Fact]

@@ -21,10 +21,11 @@ namespace Actions
 		}
 
 		/// <summary>
-		/// Requires target to be set; source may be null when nothing is dragged.
+		/// Requires target to be set; with nothing dragged (source null) nothing happens.
 		/// </summary>
 		public void DoAction()
 		{
+			if (!sourceIsOnDrag()) return;
 			target.DoAction(source);
 		}
 
