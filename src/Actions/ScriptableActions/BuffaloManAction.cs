@@ -1,4 +1,3 @@
-using Actions;
 using UnityEngine;
 
 namespace Actions.ScriptableActions

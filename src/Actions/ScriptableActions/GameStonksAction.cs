@@ -1,10 +1,6 @@
 namespace Actions.ScriptableActions
 {
     using UnityEngine;
-    using Actions;
-    using UnityEngine.UI;
-    using TMPro;
-    using Random = UnityEngine.Random;
     
     [CreateAssetMenu(fileName = "GameStonksAction", menuName = "ScriptableObjects/GameStonksAction", order = 1)]
     public class GameStonksAction : Action

@@ -1,12 +1,8 @@
 namespace Actions.ScriptableActions
 {
     using UnityEngine;
-    using Actions;
-    using UnityEngine.UI;
-    using TMPro;
-    using Random = UnityEngine.Random;
     
-    [CreateAssetMenuAttribute(fileName = "GretaAction", menuName = "ScriptableObjects/GretaAction", order = 1)]
+    [CreateAssetMenu(fileName = "GretaAction", menuName = "ScriptableObjects/GretaAction", order = 1)]
     public class GretaAction : Action
     {
         public override bool DoAction(Interactable source, Interactable target)

@@ -1,12 +1,8 @@
 namespace Actions.ScriptableActions
 {
     using UnityEngine;
-    using Actions;
-    using UnityEngine.UI;
-    using TMPro;
-    using Random = UnityEngine.Random;
     
-    [CreateAssetMenuAttribute(fileName = "LeonardoAction", menuName = "ScriptableObjects/LeonardoAction", order = 1)]
+    [CreateAssetMenu(fileName = "LeonardoAction", menuName = "ScriptableObjects/LeonardoAction", order = 1)]
     public class LeonardoAction : Action
     {
         public override bool DoAction(Interactable source, Interactable target)

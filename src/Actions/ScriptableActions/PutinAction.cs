@@ -1,12 +1,8 @@
 namespace Actions.ScriptableActions
 {
     using UnityEngine;
-    using Actions;
-    using UnityEngine.UI;
-    using TMPro;
-    using Random = UnityEngine.Random;
     
-    [CreateAssetMenuAttribute(fileName = "PutinAction", menuName = "ScriptableObjects/PutinAction", order = 1)]
+    [CreateAssetMenu(fileName = "PutinAction", menuName = "ScriptableObjects/PutinAction", order = 1)]
     public class PutinAction : Action
     {
         public override bool DoAction(Interactable source, Interactable target)

@@ -1,12 +1,8 @@
 namespace Actions.ScriptableActions
 {
     using UnityEngine;
-    using Actions;
-    using UnityEngine.UI;
-    using TMPro;
-    using Random = UnityEngine.Random;
     
-    [CreateAssetMenuAttribute(fileName = "TrumpAction", menuName = "ScriptableObjects/TrumpAction", order = 1)]
+    [CreateAssetMenu(fileName = "TrumpAction", menuName = "ScriptableObjects/TrumpAction", order = 1)]
     public class TrumpAction : Action
     {
         public override bool DoAction(Interactable source, Interactable target)
